@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows;
-using NationalInstruments.UDC.Core.Diagnostics;
 using NationalInstruments.UDC.Core.Configuration;
 using NationalInstruments.UDC.Core.Configuration.VLA;
 using NationalInstruments.UDC.Core.Licensing;

@@ -1,0 +1,9 @@
+namespace NationalInstruments.CEIP.SettingsUI
+{
+    public interface IProcessStrategy
+    {
+        bool UseShellExecute { get; set; }
+
+        void StartProcess (string fileName);
+    }
+}
