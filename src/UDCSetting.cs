@@ -50,21 +50,21 @@ namespace NationalInstruments.CEIP.SettingsUI
         {
             try
             {
-                var processCount = Process.GetProcessesByName (Path.GetFileNameWithoutExtension (Process.GetCurrentProcess().MainModule.FileName));
+                var processes = Process.GetProcessesByName (Path.GetFileNameWithoutExtension (Process.GetCurrentProcess().MainModule.FileName));
                 // Acts only when exactly two processes share this executable's name: this one and
                 // one other. With one, or three or more, nothing is brought forward.
-                if (processCount.Length == 2)
+                if (processes.Length == 2)
                 {
                     // The order of the returned array is not tied to which entry is the current
                     // process. Index 0 is used when its handle is a valid window, otherwise index
                     // 1.
-                    if (IsWindow (processCount[0].MainWindowHandle))
+                    if (IsWindow (processes[0].MainWindowHandle))
                     {
-                        SetForegroundWindow (processCount[0].MainWindowHandle);
+                        SetForegroundWindow (processes[0].MainWindowHandle);
                     }
                     else
                     {
-                        SetForegroundWindow (processCount[1].MainWindowHandle);
+                        SetForegroundWindow (processes[1].MainWindowHandle);
                     }
                 }
             }
