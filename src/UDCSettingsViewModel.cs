@@ -72,7 +72,7 @@ namespace NationalInstruments.CEIP.SettingsUI
             }
         }
 
-        public string ClietDisplayName
+        public string ClientDisplayName
         {
             get
             {
